@@ -142,7 +142,7 @@ namespace IKVM.Test
         private static void IKVMParse()
         {
             //Parse
-            StringTemplateGroup g = new StringTemplateGroup("st-test", ".\\st", (java.lang.Class)typeof(DefaultTemplateLexer));
+            StringTemplateGroup g = new StringTemplateGroup("st-test", "st", (java.lang.Class)typeof(DefaultTemplateLexer));
             // Each engine reads its own template, contact_list_ikvm here and contact_list_net in
             // the native method.
             StringTemplate t = g.lookupTemplate("contact_list_ikvm");
@@ -177,7 +177,7 @@ namespace IKVM.Test
         {
             // Built per call for the same reason as the bridged version, which keeps the two
             // timings comparable.
-            Antlr3.ST.StringTemplateGroup g = new Antlr3.ST.StringTemplateGroup("st-test", ".\\st");
+            Antlr3.ST.StringTemplateGroup g = new Antlr3.ST.StringTemplateGroup("st-test", "st");
 
             Antlr3.ST.StringTemplate t = g.LookupTemplate("contact_list_net");
 

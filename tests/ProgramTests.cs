@@ -1,11 +1,21 @@
 using System;
 using System.IO;
+using System.Reflection;
 using Xunit;
 
 namespace IKVM.Test.Tests
 {
     public class ProgramTests
     {
+        [Fact]
+        public void BothEnginesLoadTheirTemplateAndTakeTheAttributes()
+        {
+            foreach (string parse in new string[] { "IKVMParse", "STNETParse" })
+            {
+                typeof(Program).GetMethod(parse, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            }
+        }
+
         [Fact]
         public void WriteTimeLeavesOutZeroMinuteAndSecondParts()
         {
