@@ -131,10 +131,10 @@ namespace IKVM.Test
         {
             Console.Write(title + ": ");
             long ms = time % 1000;
-            long minites = time / 1000 / 60;
-            long seconds = (time - minites * 60 * 1000) / 1000;
+            long minutes = time / 1000 / 60;
+            long seconds = (time - minutes * 60 * 1000) / 1000;
 
-            if (minites > 0) Console.Write(minites.ToString() + "m, ");
+            if (minutes > 0) Console.Write(minutes.ToString() + "m, ");
             if (seconds > 0) Console.Write(seconds.ToString() + "s, ");
             Console.WriteLine(ms.ToString() + "ms");
         }
