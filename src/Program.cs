@@ -155,11 +155,11 @@ namespace IKVM.Test
             t.setAttribute("contact", c);
 
             //Set hashtable
-            Map han = new HashMap();
-            han.put("key1", 111);
-            han.put("key2", 222);
-            han.put("key3", 333);
-            t.setAttribute("items_hashtable", han);
+            Map hashtable = new HashMap();
+            hashtable.put("key1", 111);
+            hashtable.put("key2", 222);
+            hashtable.put("key3", 333);
+            t.setAttribute("items_hashtable", hashtable);
 
             //Set array
             int[] array = new int[] { 1999, 2888, 3777 };
@@ -188,11 +188,11 @@ namespace IKVM.Test
             t.SetAttribute("contact", c);
 
             //Set hashtable
-            IDictionary<string, int> han = new Dictionary<string, int>();
-            han.Add("key1", 111);
-            han.Add("key2", 222);
-            han.Add("key3", 333);
-            t.SetAttribute("items_hashtable", han);
+            IDictionary<string, int> hashtable = new Dictionary<string, int>();
+            hashtable.Add("key1", 111);
+            hashtable.Add("key2", 222);
+            hashtable.Add("key3", 333);
+            t.SetAttribute("items_hashtable", hashtable);
 
             //Set array
             int[] array = new int[] { 1999, 2888, 3777 };
